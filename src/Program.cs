@@ -32,8 +32,8 @@ namespace uncracked
             Console.WriteLine("7. App Info");
             // The choice is compared as an exact string, so " 1" or "1 " fall through to the final
             // else, as does null when input is closed.
-            string count = Console.ReadLine();
-            if (count == "1")
+            string choice = Console.ReadLine();
+            if (choice == "1")
             {
                 // Each menu level differs only in length (5, 10, 20, 30, 50), its heading text and
                 // the wait.
@@ -64,7 +64,7 @@ namespace uncracked
                 Console.WriteLine("You can check the time to crack your password here: www.passwordmonster.com");
 
             }
-            else if (count == "2")
+            else if (choice == "2")
             {
                 int size = 10;
                 StringBuilder builder = new StringBuilder();
@@ -87,7 +87,7 @@ namespace uncracked
                 Console.WriteLine("You can check the time to crack your password here: www.passwordmonster.com");
 
             }
-            else if (count == "3")
+            else if (choice == "3")
             {
                 int size = 20;
                 StringBuilder builder = new StringBuilder();
@@ -110,7 +110,7 @@ namespace uncracked
                 Console.WriteLine("You can check the time to crack your password here: www.passwordmonster.com");
 
             }
-            else if(count == "4")
+            else if(choice == "4")
             {
                 int size = 30;
                 StringBuilder builder = new StringBuilder();
@@ -134,7 +134,7 @@ namespace uncracked
 
 
             }
-            else if(count == "5")
+            else if(choice == "5")
             {
                 int size = 50;
                 StringBuilder builder = new StringBuilder();
@@ -158,13 +158,13 @@ namespace uncracked
                 Console.WriteLine("Your password: " + builder.ToString());
                 Console.WriteLine("You can check the time to crack your password here: www.passwordmonster.com");
             }
-            else if(count == "6")
+            else if(choice == "6")
             {
                 Console.ForegroundColor = ConsoleColor.Red;
                 Console.WriteLine("None commands, check the app version.");
                 Console.WriteLine("Press enter to leave the app.");
             }
-            else if(count == "7")
+            else if(choice == "7")
             {
                 Console.ForegroundColor = ConsoleColor.White;
                 Console.Clear();
